@@ -98,12 +98,12 @@ namespace Velnelia.Collections.Specialized
 			if(!File.Exists(fileName))
 				throw new FileNotFoundException("File Not Found", fileName);
 			
-			// Clearing happens only after all argument and existence checks pass, so a failed call
-			// keeps the current lines.
-			this.Clear();
-			
 			using(var reader = new StreamReader(fileName, encoding))
 			{
+				// Clearing happens only after all checks pass and the file is open, so a failed call
+				// keeps the current lines.
+				this.Clear();
+				
 				// Peek returns -1 at end of stream, so a trailing newline does not add an empty
 				// last line; an empty file leaves the list empty.
 				while(-1 < reader.Peek())

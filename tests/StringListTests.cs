@@ -83,10 +83,14 @@ public class StringListTests : IDisposable
 	}
 
 	[Fact]
-	public void MissingFileThrowsAndKeepsLines()
+	public void MissingOrLockedFileThrowsAndKeepsLines()
 	{
 		var list = new StringList { "keep" };
 		Assert.Throws<FileNotFoundException>(() => list.LoadFromFile(Path.Combine(dir, "missing.txt")));
+		Assert.Equal(new[] { "keep" }, list);
+		var file = FileWith("a");
+		using(new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+			Assert.Throws<IOException>(() => list.LoadFromFile(file));
 		Assert.Equal(new[] { "keep" }, list);
 	}
 }
